@@ -38,7 +38,7 @@ namespace Landeno.Tgl.Data.Ddls
     public void ExportToFile(DayLightSystem daylightSystem, string ddlsFilePath)
     {
       var data = GetDdlsZipData(daylightSystem);
-      File.WriteAllBytes(ddlsFilePath, data);
+      System.IO.File.WriteAllBytes(ddlsFilePath, data);
     }
 
     /// <summary>

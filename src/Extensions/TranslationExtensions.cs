@@ -10,7 +10,7 @@ namespace Landeno.Tgl.Data.Ddls.Extensions
         /// The first text always has Lang 0 and comes from the first entry of the given type.
         /// Enumerable.First throws if no such entry exists.
         /// </summary>
-        public static List<Text> ToDdlsTextList(this ISet<TranslatableContent> ldis, TranslationType translationType)
+        public static List<Text> ToDdlsTextList(this ISet<TranslatableContent> ldis, TranslationType translationType = TranslationType.Name)
         {
             var list = new List<Text>();
 

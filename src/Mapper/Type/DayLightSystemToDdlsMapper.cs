@@ -217,7 +217,7 @@ namespace Landeno.Tgl.Data.Ddls.Mapper.Type
     {
       var fileList = files.ToList();
       var duplicatedFiles = fileList.Where(file => fileList
-        .Any(otherFile => file.Name.ToLower() == otherFile.Name.ToLower() && file != otherFile));
+        .Any(otherFile => file.Name.ToLower() == otherFile.Name.ToLower() && file != otherFile)).ToList();
       foreach (var file in duplicatedFiles)
       {
         int index = 0;
