@@ -124,6 +124,7 @@ namespace Landeno.Tgl.Data.Ddls.Tests
         public void RoofMaterialExportHoldsThicknessAndMaterial()
         {
             var system = Products.Create<RoofMaterialSystem>();
+            system.MountingPlace = MountingPlace.Inside;
             system.Material = Products.Material("Dachbahn");
 
             var ddls = Products.Export(system);
@@ -131,6 +132,7 @@ namespace Landeno.Tgl.Data.Ddls.Tests
             var roofMaterial = Assert.IsType<RoofMaterial>(ddls.Product.ProductType);
             Assert.Equal(0.001, roofMaterial.Thickness);
             Assert.Equal("Dachbahn", roofMaterial.Material.Name[0].Content);
+            Assert.Equal(MountingType.RoofOutside, ddls.Product.MountingType);
             Assert.IsType<Facade>(ddls.Geometry.GeometryType);
         }
 

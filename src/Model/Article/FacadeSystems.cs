@@ -3,7 +3,7 @@ using Landeno.Tgl.Data.Model.Body.Shape;
 
 namespace Landeno.Tgl.Data.Model.Article
 {
-    public class RoofMaterialSystem : FacadeSystem
+    public class RoofMaterialSystem : RoofSystem
     {
         public GeometryMaterial Material { get; set; }
     }

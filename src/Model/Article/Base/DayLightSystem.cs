@@ -22,7 +22,7 @@ namespace Landeno.Tgl.Data.Model.Article.Base
     {
     }
 
-    public abstract class RoofSystem : DayLightSystem
+    public abstract class RoofSystem : FacadeSystem
     {
         public double? MeanSproutFactor { get; set; }
     }
