@@ -36,6 +36,8 @@ namespace Landeno.Tgl.Data.Ddls
 
     public void Connect()
     {
+      if (Communicator != null && !Disposed)
+        Framework.DestroyCommunicator(Communicator);
       var communicationHandler = new Dcf.DcfCommunicationHandler(this);
       Communicator = Framework
         .CreateCommunicator(AppName,
@@ -65,8 +67,8 @@ namespace Landeno.Tgl.Data.Ddls
       Message clientInfo;
       foreach (string clientId in clientIds)
       {
-        // The client information is read without checking the call's result.
-        Communicator.GetClientInformation(clientId, out clientInfo);
+        if (!Communicator.GetClientInformation(clientId, out clientInfo))
+          continue;
         clientNames.AddRange(clientInfo.Parts.Where(part => part.Name == "Name").Select(part => part.String()));
       }
       return clientNames;
@@ -78,7 +80,7 @@ namespace Landeno.Tgl.Data.Ddls
     /// </summary>
     public IEnumerable<string> GetClientIds()
     {
-      var testResponse = RequestFacadeFeature();
+      var testResponse = Communicator == null ? null : RequestFacadeFeature();
 
       if (testResponse == null)
         return Enumerable.Empty<string>();
@@ -91,16 +93,15 @@ namespace Landeno.Tgl.Data.Ddls
 
     protected void SendDataMessage(byte[] content)
     {
-      // One message is built and sent per client, and OnSendSuccessful fires once per client
-      // regardless of the send result.
+      // One message is built and sent per client, and OnSendSuccessful fires for each send that
+      // succeeded.
       var clientIds = GetClientIds();
       foreach (string clientId in clientIds)
       {
         var dataCreateor = new MessageCreator(MessageTypes.FacadeElementData);
         dataCreateor.AddPart("FacadeData", content);
         var message = dataCreateor.Create();
-        Communicator.Send(clientId, message);
-        if (OnSendSuccessful != null)
+        if (Communicator.Send(clientId, message) && OnSendSuccessful != null)
           OnSendSuccessful();
       }
     }

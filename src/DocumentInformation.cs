@@ -84,7 +84,7 @@ namespace Landeno.Tgl.Data.Ddls {
 
                 stm.Seek(0, System.IO.SeekOrigin.Begin);
 
-                str = new System.IO.StreamReader(stm);
+                str = new System.IO.StreamReader(stm, encoding);
                 result = str.ReadToEnd();
             }
             finally
@@ -203,7 +203,7 @@ namespace Landeno.Tgl.Data.Ddls {
             try
             {
                 var xml = Serialize(encoding);
-                sw = new System.IO.StreamWriter(fileName, false, System.Text.Encoding.UTF8);
+                sw = new System.IO.StreamWriter(fileName, false, encoding);
                 sw.WriteLine(xml);
                 sw.Close();
             }

@@ -51,7 +51,7 @@ public class GeometryTypeBase {
 
                 stm.Seek(0, System.IO.SeekOrigin.Begin);
 
-                str = new System.IO.StreamReader(stm);
+                str = new System.IO.StreamReader(stm, encoding);
                 result = str.ReadToEnd();
             }
             finally
@@ -170,7 +170,7 @@ public class GeometryTypeBase {
             try
             {
                 var xml = Serialize(encoding);
-                sw = new System.IO.StreamWriter(fileName, false, System.Text.Encoding.UTF8);
+                sw = new System.IO.StreamWriter(fileName, false, encoding);
                 sw.WriteLine(xml);
                 sw.Close();
             }
@@ -332,7 +332,7 @@ public class BarrelRoof : GeometryTypeBase {
 
                 stm.Seek(0, System.IO.SeekOrigin.Begin);
 
-                str = new System.IO.StreamReader(stm);
+                str = new System.IO.StreamReader(stm, encoding);
                 result = str.ReadToEnd();
             }
             finally
@@ -451,7 +451,7 @@ public class BarrelRoof : GeometryTypeBase {
             try
             {
                 var xml = Serialize(encoding);
-                sw = new System.IO.StreamWriter(fileName, false, System.Text.Encoding.UTF8);
+                sw = new System.IO.StreamWriter(fileName, false, encoding);
                 sw.WriteLine(xml);
                 sw.Close();
             }
@@ -613,7 +613,7 @@ public class CupolaRoof : GeometryTypeBase {
 
                 stm.Seek(0, System.IO.SeekOrigin.Begin);
 
-                str = new System.IO.StreamReader(stm);
+                str = new System.IO.StreamReader(stm, encoding);
                 result = str.ReadToEnd();
             }
             finally
@@ -732,7 +732,7 @@ public class CupolaRoof : GeometryTypeBase {
             try
             {
                 var xml = Serialize(encoding);
-                sw = new System.IO.StreamWriter(fileName, false, System.Text.Encoding.UTF8);
+                sw = new System.IO.StreamWriter(fileName, false, encoding);
                 sw.WriteLine(xml);
                 sw.Close();
             }
@@ -882,7 +882,7 @@ public class Facade : GeometryTypeBase {
 
                 stm.Seek(0, System.IO.SeekOrigin.Begin);
 
-                str = new System.IO.StreamReader(stm);
+                str = new System.IO.StreamReader(stm, encoding);
                 result = str.ReadToEnd();
             }
             finally
@@ -1001,7 +1001,7 @@ public class Facade : GeometryTypeBase {
             try
             {
                 var xml = Serialize(encoding);
-                sw = new System.IO.StreamWriter(fileName, false, System.Text.Encoding.UTF8);
+                sw = new System.IO.StreamWriter(fileName, false, encoding);
                 sw.WriteLine(xml);
                 sw.Close();
             }

@@ -50,7 +50,7 @@ public class MaterialBase {
 
                 stm.Seek(0, System.IO.SeekOrigin.Begin);
 
-                str = new System.IO.StreamReader(stm);
+                str = new System.IO.StreamReader(stm, encoding);
                 result = str.ReadToEnd();
             }
             finally
@@ -169,7 +169,7 @@ public class MaterialBase {
             try
             {
                 var xml = Serialize(encoding);
-                sw = new System.IO.StreamWriter(fileName, false, System.Text.Encoding.UTF8);
+                sw = new System.IO.StreamWriter(fileName, false, encoding);
                 sw.WriteLine(xml);
                 sw.Close();
             }

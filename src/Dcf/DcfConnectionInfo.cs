@@ -8,7 +8,7 @@ namespace Landeno.Tgl.Data.Ddls.Dcf
   public class DcfConnectionInfo
   {
     public System.Version Version { get; set; }
-    private IEnumerable<string> AcceptedFlags { get; set; }
+    public IEnumerable<string> AcceptedFlags { get; set; }
 
     public DcfConnectionInfo(System.Version version, IEnumerable<string> acceptedFlags)
     {

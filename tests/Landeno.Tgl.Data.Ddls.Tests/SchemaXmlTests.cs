@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Text;
 using Xunit;
 
 namespace Landeno.Tgl.Data.Ddls.Tests
@@ -45,6 +47,9 @@ namespace Landeno.Tgl.Data.Ddls.Tests
             Assert.Equal(0.25, fromString.Red);
             Assert.False(MaterialBase.LoadFromFile(_path + ".missing", out MaterialBase missing, out Exception exception));
             Assert.IsType<FileNotFoundException>(exception);
+
+            new Material { Name = new List<Text> { new Text { Content = "Weiß" } } }.SaveToFile(_path, Encoding.Latin1);
+            Assert.Equal("Weiß", ((Material)MaterialBase.LoadFromFile(_path, Encoding.Latin1)).Name[0].Content);
         }
 
         [Fact]

@@ -78,6 +78,22 @@ namespace Landeno.Tgl.Data.Ddls.Tests
             }
         }
 
+        [Fact]
+        public void GetClientNamesSkipsAClientThatLeftMeanwhile()
+        {
+            using (var first = new Application("First", FlagTypes.AcceptFacadeElement))
+            using (var second = new Application("Second", FlagTypes.AcceptFacadeElement))
+            using (var sender = CreateSender(new List<string>()))
+            {
+                // Whichever client is asked for its name first disconnects the other one.
+                first.OnNameAsked = second.Dispose;
+                second.OnNameAsked = first.Dispose;
+                sender.Connect();
+
+                Assert.Single(sender.GetClientNames());
+            }
+        }
+
         private static DdlsToDcfSender CreateSender(List<string> events, string dcfKey = "key")
         {
             return new DdlsToDcfSender("Sender", "Sends exchange files", dcfKey)
@@ -100,6 +116,8 @@ namespace Landeno.Tgl.Data.Ddls.Tests
             public ICommunicator Communicator { get; }
 
             public List<Message> Received { get; } = new List<Message>();
+
+            public Action OnNameAsked { get; set; }
 
             public Application(string name, string flag)
             {
@@ -135,7 +153,11 @@ namespace Landeno.Tgl.Data.Ddls.Tests
                 Received.Add(message);
             }
 
-            public string GetName(int langId) => _name;
+            public string GetName(int langId)
+            {
+                OnNameAsked?.Invoke();
+                return _name;
+            }
 
             public string GetDescription(int langId) => _name;
 
