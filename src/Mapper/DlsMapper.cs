@@ -40,7 +40,7 @@ namespace Landeno.Tgl.Data.Ddls.Mapper
             }
             if (dlsType is LamellarSystem)
             {
-                return new LamellarSystemToToDdlsMapper();
+                return new LamellarSystemToDdlsMapper();
             }
             if (dlsType is Model.Article.CurtainSystem)
             {

@@ -5,7 +5,7 @@ using Landeno.Tgl.Data.Model.Article.Base;
 
 namespace Landeno.Tgl.Data.Ddls.Mapper.Type
 {
-    internal class LamellarSystemToToDdlsMapper : FacadeSystemToDdlsMapper
+    internal class LamellarSystemToDdlsMapper : FacadeSystemToDdlsMapper
     {
         /// <summary>
         /// Casts on every access. It requires the base mapping to have stored a Lamellar.
