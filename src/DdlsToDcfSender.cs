@@ -80,13 +80,13 @@ namespace Landeno.Tgl.Data.Ddls
     /// </summary>
     public IEnumerable<string> GetClientIds()
     {
-      var testResponse = Communicator == null ? null : RequestFacadeFeature();
+      var featureResponse = Communicator == null ? null : RequestFacadeFeature();
 
-      if (testResponse == null)
+      if (featureResponse == null)
         return Enumerable.Empty<string>();
 
       // The query is lazy, so each enumeration rereads the response parts.
-      var clientIds = testResponse.Parts.Where(part => part.Name == "Client").SelectMany(part => part.Parts)
+      var clientIds = featureResponse.Parts.Where(part => part.Name == "Client").SelectMany(part => part.Parts)
         .Where(part => part.Name == "ID").Select(part => part.String());
       return clientIds;
     }
@@ -98,9 +98,9 @@ namespace Landeno.Tgl.Data.Ddls
       var clientIds = GetClientIds();
       foreach (string clientId in clientIds)
       {
-        var dataCreateor = new MessageCreator(MessageTypes.FacadeElementData);
-        dataCreateor.AddPart("FacadeData", content);
-        var message = dataCreateor.Create();
+        var dataCreator = new MessageCreator(MessageTypes.FacadeElementData);
+        dataCreator.AddPart("FacadeData", content);
+        var message = dataCreator.Create();
         if (Communicator.Send(clientId, message) && OnSendSuccessful != null)
           OnSendSuccessful();
       }

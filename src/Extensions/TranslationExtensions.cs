@@ -26,10 +26,10 @@ namespace Landeno.Tgl.Data.Ddls.Extensions
                 .Where(ldi => ldi.Type == translationType)
                 .SelectMany(content => content.Translations)
                 .OrderBy(t => t.Lcid)
-                .Select(ldi => new Text()
+                .Select(translation => new Text()
                 {
-                    Content = ldi.Content,
-                    Lang = ldi.Lcid
+                    Content = translation.Content,
+                    Lang = translation.Lcid
                 })
                 .ToList();
 

@@ -156,7 +156,7 @@ namespace Landeno.Tgl.Data.Ddls.Mapper.Type
     {
       var odlsLayers = dayLightSystem.Layers
         .Where(layer => layer.IsOdlsLayer)
-        .Select(MapOdlsLayers)
+        .Select(MapOdlsLayer)
         .ToList();
       var materialLayers = dayLightSystem.Layers
         .Where(layer => layer.IsMaterialLayer)
@@ -172,7 +172,7 @@ namespace Landeno.Tgl.Data.Ddls.Mapper.Type
     /// Map a single odls layer to DaylightSystem
     /// </summary>
     /// <param name="odlsLayer">The odlsLayer to export to ddls</param>
-    protected Layer MapOdlsLayers(Model.Measurement.Layer odlsLayer)
+    protected Layer MapOdlsLayer(Model.Measurement.Layer odlsLayer)
     {
       // save odls in odls folder
       string path = Path.Combine(OdlsFileFolder, odlsLayer.DefaultName);
@@ -198,13 +198,13 @@ namespace Landeno.Tgl.Data.Ddls.Mapper.Type
     /// <param name="layer">the layer to be mapped</param>
     private Layer MapMaterialLayer(Model.Measurement.Layer layer)
     {
-      var ddlsMaterial = new Layer
+      var ddlsLayer = new Layer
       {
         Position = layer.Position,
         LayerGap = DxConverter.ConvertMmToDxScale(layer.LayerGap),
         GlasMaterial = layer.Material.ToDdlsMaterial()
       };
-      return ddlsMaterial;
+      return ddlsLayer;
     }
 
 

@@ -20,12 +20,12 @@ namespace Landeno.Tgl.Data.Ddls.Mapper.Type
       // shared state before the exception is thrown.
       base.Map(dayLightSystem, docInfo);
 
-      var lamellarSystem = dayLightSystem as FacadeSystem;
-      if (lamellarSystem == null)
+      var facadeSystem = dayLightSystem as FacadeSystem;
+      if (facadeSystem == null)
         throw new InvalidOperationException("Invalid product type for mapping: FacadeSystem expected");
 
-      MapFacadeInfos(lamellarSystem);
-      MapGeometryInfos(lamellarSystem);
+      MapFacadeInfos(facadeSystem);
+      MapGeometryInfos(facadeSystem);
 
       return new DlsMappingResult(DdlsDaylightSystem, Files);
     }
