@@ -28,8 +28,7 @@ namespace Landeno.Tgl.Data.Ddls
 
     public byte[] ExportToMemory(DayLightSystem daylightSystem)
     {
-      var data = GetDdlsZipData(daylightSystem);
-      return data;
+      return GetDdlsZipData(daylightSystem);
     }
 
     /// <summary>
@@ -51,19 +50,17 @@ namespace Landeno.Tgl.Data.Ddls
       var mapper = new DlsMapper(docInfo);
       var ddlsZipReaderWriter = new DdlsZipReaderWriter();
       var dlsMapping = mapper.MapToDdls(daylightSystem);
-      var sddlsData = ddlsZipReaderWriter.CreateDdlsZip(dlsMapping);
-      return sddlsData;
+      return ddlsZipReaderWriter.CreateDdlsZip(dlsMapping);
     }
 
     private DocumentInformation CreateDocInfo()
     {
-      var docInfo = new DocumentInformation
+      return new DocumentInformation
       {
         Author = Author,
         Source = Source,
         SchemaVersion = DaylightSchemaMetaData.SchemaVersion
       };
-      return docInfo;
     }
   }
 }
