@@ -59,7 +59,7 @@ namespace Landeno.Tgl.Data.Ddls
 
                 stm.Seek(0, System.IO.SeekOrigin.Begin);
 
-                str = new System.IO.StreamReader(stm);
+                str = new System.IO.StreamReader(stm, encoding);
                 result = str.ReadToEnd();
             }
             finally
